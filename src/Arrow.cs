@@ -1,0 +1,118 @@
+using UnityEngine;
+using UnityEngine.SceneManagement; // シーン遷移に使用 シーン使うたびに追加、最上部に変えてもおｋ
+using System.Collections;
+using System.Collections.Generic;
+using System.Collections.Concurrent;
+
+public class Arrow : MonoBehaviour
+{
+    public GameObject ArrowObject;   //arrow を呼び出す
+    public float Speed = 10f;    // 矢の速度 の変数
+
+    private Vector3 StartVector3 = new Vector3(0f, 0f, 0f);   //タッチした座標を取得
+    private Vector3 StartPos = new Vector3(0f, 0f, 0f);
+    private Vector3 TempVector3 = new Vector3(0f, 0f, 0f);
+    private Vector3 MousePos = new Vector3(0f, 0f, 0f);
+    private Vector3 EndVector3 = new Vector3(0f, 0f, 0f);
+    private Vector3 EndPos = new Vector3(0f, 0f, 0f);
+    private Vector3 FlagVector3 = new Vector3(0f, 1f, 0f);
+
+    private Rigidbody2D Rigidbody;  //arrow をアタッチしたオブジェクトに RigidBody 2D を与え
+    private GameObject ArrowClone;
+
+    private Vector2 VelocityVector;  // 撃っている方向
+    private float Fast;  // speed
+
+    /// <summary>
+    /// check1 is 0 when idle, 1 just after spawn and 2 while dragging. check2 stays 1 from spawn
+    /// until 1 s after release and blocks a new arrow.
+    /// </summary>
+    private int check1;
+    private int check2;
+
+    void FixedUpdate()
+    {
+        if (Input.GetMouseButton(0) && check1 == 0 && check2 == 0)
+        {
+            StartPos = Input.mousePosition;
+            StartVector3 = Camera.main.ScreenToWorldPoint(StartPos);
+            // The arrow spawns at the object named Bow, which must exist in the scene.
+            StartVector3 = GameObject.Find("Bow").gameObject.transform.position;
+            StartVector3.z = 0;
+
+            //タッチしたら矢を発射
+            ArrowClone = Instantiate
+                (ArrowObject, StartVector3,
+                 Quaternion.identity);  //矢を複製（プレハブ化した矢した矢）
+                                        // 引き数（クローンを作るオブジェクト、発射する座標（ScreenをWorld）、矢の角度）
+
+            Rigidbody = ArrowClone.GetComponent<Rigidbody2D>();   //矢の組み込み
+            Fast = Speed;  //矢を飛ばす速度
+            StartCoroutine(ArrowDelet(ArrowClone, 10));
+            check1 = 1;
+            check2 = 1;
+        }
+
+
+        if (Input.GetMouseButton(0) && check1 >= 1)
+        {
+            MousePos = Input.mousePosition;
+            TempVector3 = Camera.main.ScreenToWorldPoint(MousePos);
+            TempVector3.z = 0;
+
+            float dx = StartVector3.x - TempVector3.x;  //開始地点から現在地を引く(相対距離座標)
+            float dy = StartVector3.y - TempVector3.y;
+            // This is the angle from the start to the cursor: a cursor straight to the right gives
+            // 0, so the arrow turns to 90.
+            float rotateZ = Mathf.Atan2(-dy, -dx) * Mathf.Rad2Deg;  //矢をどっちに向けるか
+                                                                    //マウスが移動した距離を角度に
+
+            Quaternion qua = Quaternion.Euler(new Vector3(0, 0, rotateZ + 90));  //オイラー角を変数にしていることになる
+                                                                                //回転量をクォータニオンに代入
+                                                                                //今回は「（改めて見てた方向）＋前向きに90度」を引数にしている
+
+            ArrowClone.transform.rotation = qua;     //矢の角度をマウス座標から計算する
+            // Nudges the arrow 0.001 units per step toward the cursor, and not at all when the
+            // cursor sits on the start.
+            ArrowClone.transform.position -= (StartVector3 - TempVector3).normalized * 0.001f;
+
+            // The speed has no cap: 50 held steps add 10, so a Speed of 10 becomes 20.
+            Fast += 0.2f;   //矢を放つ速度を変動させている
+            StartCoroutine(ArrowDelet(ArrowClone, 10));
+            check1 = 2;     // タッチして移動させてることを表示
+        }
+
+        if (Input.GetMouseButtonUp(0) && check1 == 2)
+        {
+            EndPos = Input.mousePosition;
+            EndVector3 = Camera.main.ScreenToWorldPoint(EndPos);
+
+            // Fires from the release point back toward the start. Releasing on the start gives
+            // zero velocity.
+            VelocityVector = new Vector2(StartVector3.x - EndVector3.x, StartVector3.y - EndVector3.y);
+            VelocityVector = VelocityVector.normalized;
+
+
+            Rigidbody.velocity = VelocityVector * Fast;   //リジット・ボディの速度 ベクトル正規化　と speedの量を掛け算
+            // Deactivates 3 s after release, or sooner if a 10 s timer started while spawning or
+            // dragging ends first.
+            StartCoroutine(ArrowDelet(ArrowClone, 3));
+
+            check1 = 0;
+            StartCoroutine("Checking");
+        }
+    }
+
+    private IEnumerator ArrowDelet(GameObject Arrow, float T)
+    {
+        yield return new WaitForSeconds(T);
+        Arrow.SetActive(false);
+    }
+
+    private IEnumerator Checking()
+    {
+        yield return new WaitForSeconds(1f);
+        check2 = 0;
+    }
+
+}

@@ -1,0 +1,48 @@
+using UnityEngine;
+
+/// <summary>
+/// Shop entry for one colour: the first tap shows "BUY?", the second buys it for 2500 coins; "-"
+/// marks it as owned.
+/// </summary>
+public class Color11 : MonoBehaviour {
+
+    TextMesh Color;
+	// Use this for initialization
+	void Start () {
+        Color = GetComponent<TextMesh>();
+        if (PlayerPrefs.GetInt("Color11") == 1)
+        {
+            Color.text = "-";
+        }
+        else
+        { Color.text = "2500"; }
+    }
+	private void OnMouseUp()
+	{
+		if (PlayerPrefs.GetInt("Color11") != 1)
+		{
+			// The label doubles as the confirm state, so it must match "BUY?" exactly.
+			if (Color.text == "BUY?")
+			{
+				int monney = PlayerPrefs.GetInt("Coin");
+				if (monney >= 2500)
+				{
+					monney -= 2500;
+					// With too few coins nothing changes and the label stays "BUY?".
+					PlayerPrefs.SetInt("Coin", monney);
+					PlayerPrefs.Save();
+					PlayerPrefs.SetInt("Color11", 1);
+					PlayerPrefs.Save();
+					Color.text = "-";
+				}
+			}
+			else
+			{
+				Color.text = "BUY?";
+			}
+
+
+		}
+
+	}
+}

@@ -1,0 +1,47 @@
+using UnityEngine;
+
+/// <summary>
+/// Shop entry for one colour: the first tap shows "BUY?", the second buys it for 1000 coins; "-"
+/// marks it as owned.
+/// </summary>
+public class Color3 : MonoBehaviour {
+
+    TextMesh Color;
+	// Use this for initialization
+	void Start () {
+        Color = GetComponent<TextMesh>();
+        if (PlayerPrefs.GetInt("Color3") == 1)
+        {
+            Color.text = "-";
+        }
+        else
+        { Color.text = "1000"; }
+    }
+	private void OnMouseUp()
+	{
+		if (PlayerPrefs.GetInt("Color3") != 1)
+		{
+			// The label doubles as the confirm state, so it must match "BUY?" exactly.
+			if (Color.text == "BUY?")
+			{
+				int monney = PlayerPrefs.GetInt("Coin");
+				if (monney >= 1000)
+				{
+					monney -= 1000;
+					// With too few coins nothing changes and the label stays "BUY?".
+					PlayerPrefs.SetInt("Coin", monney);
+					PlayerPrefs.Save();
+					PlayerPrefs.SetInt("Color3", 1);
+					PlayerPrefs.Save();
+					Color.text = "-";
+				}
+			}
+			else
+			{
+				Color.text = "BUY?";
+			}
+
+
+		}
+	}
+}

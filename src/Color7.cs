@@ -1,0 +1,47 @@
+using UnityEngine;
+
+/// <summary>
+/// Shop entry for one colour: the first tap shows "BUY?", the second buys it for 2000 coins; "-"
+/// marks it as owned.
+/// </summary>
+public class Color7 : MonoBehaviour {
+
+    TextMesh Color;
+	// Use this for initialization
+	void Start () {
+        Color = GetComponent<TextMesh>();
+        if (PlayerPrefs.GetInt("Color7") == 1)
+        {
+            Color.text = "-";
+        }
+        else
+        { Color.text = "2000"; }
+    }
+	private void OnMouseUp()
+	{
+		if (PlayerPrefs.GetInt("Color7") != 1)
+		{
+			// The label doubles as the confirm state, so it must match "BUY?" exactly.
+			if (Color.text == "BUY?")
+			{
+				int monney = PlayerPrefs.GetInt("Coin");
+				if (monney >= 2000)
+				{
+					monney -= 2000;
+					// With too few coins nothing changes and the label stays "BUY?".
+					PlayerPrefs.SetInt("Coin", monney);
+					PlayerPrefs.Save();
+					PlayerPrefs.SetInt("Color7", 1);
+					PlayerPrefs.Save();
+					Color.text = "-";
+				}
+			}
+			else
+			{
+				Color.text = "BUY?";
+			}
+
+
+		}
+	}
+}
