@@ -7,7 +7,7 @@ using UnityEngine.SceneManagement;
 
 public static class Program
 {
-    static void Main()
+    public static void Main()
     {
         Scenes.Register();
         SceneManager.LoadScene("SampleScene");

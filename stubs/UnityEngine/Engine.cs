@@ -30,7 +30,7 @@ namespace UnityEngine
         }
 
         public static string SceneName { get; private set; }
-        public static bool Quitting { get; internal set; }
+        public static bool Quitting { get; set; }
 
         /// <summary>The scene's objects in the order they were made.</summary>
         public static IEnumerable<GameObject> Objects => scene.ToList();
