@@ -18,7 +18,7 @@ public static class Program
         PlayerPrefs.Save();
     }
 
-    /// <summary>Runs one typed command: press X Y, move X Y, release, tap NAME, back, wait S or show.</summary>
+    /// <summary>Runs one typed command: press X Y, move X Y, release, tap NAME, back [S], wait S, fps N or show.</summary>
     public static void Execute(string line)
     {
         string[] words = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
@@ -44,12 +44,17 @@ public static class Program
                 break;
             case "back":
                 Input.SetKey(KeyCode.Escape, true);
-                Engine.Frame();
+                if (words.Length > 1) Execute("wait " + words[1]);
+                else Engine.Frame();
                 Input.SetKey(KeyCode.Escape, false);
+                Engine.Frame();
                 break;
             case "wait":
-                for (int i = (int)Math.Round(Number(words[1]) / Engine.Step); i > 0 && !Engine.Quitting; i--)
+                for (int i = (int)Math.Round(Number(words[1]) / Engine.FrameTime); i > 0 && !Engine.Quitting; i--)
                     Engine.Frame();
+                break;
+            case "fps":
+                Engine.FrameTime = 1 / Number(words[1]);
                 break;
             case "show":
                 Show();

@@ -1,6 +1,7 @@
 // Stand-in for the Unity engine (not the real one): the player loop, plain 2D physics and touches.
-// The host calls Frame once for each frame; a frame is one fixed step of 0.02 s of game time while
-// Time.timeScale is 1, and none while it is 0.
+// The host calls Frame once for each frame; a frame is FrameTime of game time while Time.timeScale is
+// 1, and none while it is 0. Fixed steps of 0.02 s run as game time passes them, so at more than 50
+// frames a second some frames have none.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -12,6 +13,9 @@ namespace UnityEngine
     public static class Engine
     {
         public const float Step = 0.02f;
+
+        /// <summary>The length of a frame, set by the host: one fixed step unless it says otherwise.</summary>
+        public static float FrameTime { get; set; } = Step;
 
         internal static readonly List<GameObject> scene = new List<GameObject>();
         internal static readonly Dictionary<string, Action> builders = new Dictionary<string, Action>();
@@ -46,7 +50,7 @@ namespace UnityEngine
         {
             inFrame = true;
             foreach (MonoBehaviour b in Behaviours()) Begin(b);
-            time += Step * Time.timeScale;
+            time += FrameTime * Time.timeScale;
             while (fixedTime + Step <= time + 1e-6)
             {
                 fixedTime += Step;

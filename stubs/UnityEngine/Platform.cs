@@ -15,7 +15,7 @@ namespace UnityEngine
     public static class Input
     {
         static bool held, heldBefore;
-        static readonly HashSet<KeyCode> keys = new HashSet<KeyCode>();
+        static readonly HashSet<KeyCode> keys = new HashSet<KeyCode>(), keysBefore = new HashSet<KeyCode>();
 
         public static Vector3 mousePosition { get; private set; }
 
@@ -23,6 +23,7 @@ namespace UnityEngine
         public static bool GetMouseButtonDown(int button) => held && !heldBefore;
         public static bool GetMouseButtonUp(int button) => !held && heldBefore;
         public static bool GetKey(KeyCode key) => keys.Contains(key);
+        public static bool GetKeyDown(KeyCode key) => keys.Contains(key) && !keysBefore.Contains(key);
 
         /// <summary>The host puts the finger down (or lifts it) at a screen point.</summary>
         public static void SetFinger(bool down, Vector3 position)
@@ -37,7 +38,12 @@ namespace UnityEngine
             else keys.Remove(key);
         }
 
-        internal static void EndFrame() => heldBefore = held;
+        internal static void EndFrame()
+        {
+            heldBefore = held;
+            keysBefore.Clear();
+            keysBefore.UnionWith(keys);
+        }
     }
 
     public static class Time
