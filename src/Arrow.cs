@@ -82,7 +82,7 @@ public class Arrow : MonoBehaviour
             check1 = 2;     // タッチして移動させてることを表示
         }
 
-        if (Input.GetMouseButtonUp(0) && check1 == 2)
+        if (!Input.GetMouseButton(0) && check1 == 2)
         {
             EndPos = Input.mousePosition;
             EndVector3 = Camera.main.ScreenToWorldPoint(EndPos);

@@ -6,10 +6,12 @@ public class Bow : MonoBehaviour
     private Vector3 StartPos = new Vector3(0f, 0f, 0f);
     private Vector3 TempVector3 = new Vector3(0f, 0f, 0f);
     private Vector3 MousePos = new Vector3(0f, 0f, 0f);
+    private bool Held;   // whether the finger was down at the last step
 
     void FixedUpdate()
     {
-        if (Input.GetMouseButtonDown(0))
+        // The first step with the finger down, as the press's own frame may have no step.
+        if (Input.GetMouseButton(0) && !Held)
         {
             StartPos = Input.mousePosition;
             StartVector3 = Camera.main.ScreenToWorldPoint(StartPos);
@@ -18,6 +20,7 @@ public class Bow : MonoBehaviour
             // The bow moves only on the press step; the rotation below runs every step.
             transform.position = new Vector3(StartVector3.x, StartVector3.y, StartVector3.z);
         }
+        Held = Input.GetMouseButton(0);
 
 
         if (Input.GetMouseButton(0))

@@ -119,7 +119,7 @@ public class GM : MonoBehaviour {
             // A second back press while paused quits the game.
             if (Application.platform == RuntimePlatform.Android)
             {
-                if (Input.GetKey(KeyCode.Escape))
+                if (Input.GetKeyDown(KeyCode.Escape))
                 {
 
                     if(k==1)
@@ -133,7 +133,7 @@ public class GM : MonoBehaviour {
 
         if (Application.platform == RuntimePlatform.Android)
         {
-            if (Input.GetKey(KeyCode.Escape))
+            if (Input.GetKeyDown(KeyCode.Escape))
             {
 
                 GameObject.Find("Canvas").transform.Find("Button").gameObject.SetActive(true);

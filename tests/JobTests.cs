@@ -20,6 +20,7 @@ public class JobTests
     {
         PlayerPrefs.FileName = Path.GetTempFileName();
         Time.timeScale = 1;
+        Engine.FrameTime = Engine.Step;
         Engine.Quitting = false;
         Console.SetOut(screen);
         Scenes.Register();
@@ -104,6 +105,10 @@ public class JobTests
         Assert.True(arrow.activeSelf);
         Run("wait 0.2");
         Assert.False(arrow.activeSelf);
+        // At 100 frames a second the press and the release fall in frames with no physics step.
+        Run("fps 100", "press -1 -3", "wait 0.02", "move -1 -4", "wait 0.2", "release", "wait 0.02");
+        Assert.Equal((-1f, -3f), (bow.position.x, bow.position.y));
+        Assert.True(Engine.Objects.Last(o => o.name == "Arrow(Clone)").GetComponent<Rigidbody2D>().velocity.y > 0);
     }
 
     [Fact]
@@ -232,7 +237,8 @@ public class JobTests
     {
         Load("SampleScene");
         Transform circle = FirstCircle().transform;
-        Run("back");
+        // Holding the key pauses once and does not quit.
+        Assert.DoesNotContain("quit", Run("back 0.1"));
         float y = circle.position.y;
         Run("wait 1");
         Assert.Equal((0f, y), (Time.timeScale, circle.position.y));
