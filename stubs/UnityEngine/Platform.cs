@@ -22,7 +22,6 @@ namespace UnityEngine
         public static bool GetMouseButton(int button) => held;
         public static bool GetMouseButtonDown(int button) => held && !heldBefore;
         public static bool GetMouseButtonUp(int button) => !held && heldBefore;
-        public static bool GetKey(KeyCode key) => keys.Contains(key);
         public static bool GetKeyDown(KeyCode key) => keys.Contains(key) && !keysBefore.Contains(key);
 
         /// <summary>The host puts the finger down (or lifts it) at a screen point.</summary>
