@@ -6,16 +6,16 @@ using UnityEngine;
 /// </summary>
 public class Color1 : MonoBehaviour {
 
-    TextMesh Color;
+    TextMesh Label;
 	// Use this for initialization
 	void Start () {
-        Color = GetComponent<TextMesh>();
+        Label = GetComponent<TextMesh>();
         if (PlayerPrefs.GetInt("Color1") == 1)
         {
-            Color.text = "-";
+            Label.text = "-";
         }
         else
-        { Color.text = "1000"; }
+        { Label.text = "1000"; }
         
     
 }
@@ -24,7 +24,7 @@ public class Color1 : MonoBehaviour {
 		if(PlayerPrefs.GetInt("Color1")!=1)
 		{
 			// The label doubles as the confirm state, so it must match "BUY?" exactly.
-			if( Color.text == "BUY?")
+			if( Label.text == "BUY?")
 			{
 				int monney = PlayerPrefs.GetInt("Coin");
 				if (monney >= 1000)
@@ -36,12 +36,12 @@ public class Color1 : MonoBehaviour {
 					PlayerPrefs.Save();
 					PlayerPrefs.SetInt("Color1", 1);
 					PlayerPrefs.Save();
-					Color.text = "-";
+					Label.text = "-";
 				}
 			}
 			else
 			{
-				Color.text = "BUY?";
+				Label.text = "BUY?";
 			}
 
 

@@ -1,7 +1,7 @@
 using UnityEngine;
 
 public class Color2 : MonoBehaviour {
-    TextMesh Color;
+    TextMesh Label;
     // Use this for initialization
     void Start()
     {
@@ -9,14 +9,14 @@ public class Color2 : MonoBehaviour {
         // never runs; it also keeps GM.Colors from being empty once the shop has been opened.
         PlayerPrefs.SetInt("Color2", 1);
         PlayerPrefs.Save();
-        Color = GetComponent<TextMesh>();
+        Label = GetComponent<TextMesh>();
 
         if (PlayerPrefs.GetInt("Color2") == 1)
             {
-                Color.text = "-";
+                Label.text = "-";
             }
             else
-            { Color.text = "1000"; }
+            { Label.text = "1000"; }
         
     }
 	private void OnMouseUp()
@@ -24,7 +24,7 @@ public class Color2 : MonoBehaviour {
 		if (PlayerPrefs.GetInt("Color2") != 1)
 		{
 			// The label doubles as the confirm state, so it must match "BUY?" exactly.
-			if (Color.text == "BUY?")
+			if (Label.text == "BUY?")
 			{
 				int monney = PlayerPrefs.GetInt("Coin");
 				if (monney >= 1000)
@@ -34,12 +34,12 @@ public class Color2 : MonoBehaviour {
 					PlayerPrefs.Save();
 					PlayerPrefs.SetInt("Color2", 1);
 					PlayerPrefs.Save();
-					Color.text = "-";
+					Label.text = "-";
 				}
 			}
 			else
 			{
-				Color.text = "BUY?";
+				Label.text = "BUY?";
 			}
 
 

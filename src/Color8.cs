@@ -6,23 +6,23 @@ using UnityEngine;
 /// </summary>
 public class Color8 : MonoBehaviour {
 
-    TextMesh Color;
+    TextMesh Label;
 	// Use this for initialization
 	void Start () {
-        Color = GetComponent<TextMesh>();
+        Label = GetComponent<TextMesh>();
         if (PlayerPrefs.GetInt("Color8") == 1)
         {
-            Color.text = "-";
+            Label.text = "-";
         }
         else
-        { Color.text = "2000"; }
+        { Label.text = "2000"; }
     }
 	private void OnMouseUp()
 	{
 		if (PlayerPrefs.GetInt("Color8") != 1)
 		{
 			// The label doubles as the confirm state, so it must match "BUY?" exactly.
-			if (Color.text == "BUY?")
+			if (Label.text == "BUY?")
 			{
 				int monney = PlayerPrefs.GetInt("Coin");
 				if (monney >= 2000)
@@ -33,12 +33,12 @@ public class Color8 : MonoBehaviour {
 					PlayerPrefs.Save();
 					PlayerPrefs.SetInt("Color8", 1);
 					PlayerPrefs.Save();
-					Color.text = "-";
+					Label.text = "-";
 				}
 			}
 			else
 			{
-				Color.text = "BUY?";
+				Label.text = "BUY?";
 			}
 
 
