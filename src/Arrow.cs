@@ -2,7 +2,6 @@ using UnityEngine;
 using UnityEngine.SceneManagement; // シーン遷移に使用 シーン使うたびに追加、最上部に変えてもおｋ
 using System.Collections;
 using System.Collections.Generic;
-using System.Collections.Concurrent;
 
 public class Arrow : MonoBehaviour
 {
@@ -15,7 +14,6 @@ public class Arrow : MonoBehaviour
     private Vector3 MousePos = new Vector3(0f, 0f, 0f);
     private Vector3 EndVector3 = new Vector3(0f, 0f, 0f);
     private Vector3 EndPos = new Vector3(0f, 0f, 0f);
-    private Vector3 FlagVector3 = new Vector3(0f, 1f, 0f);
 
     private Rigidbody2D Rigidbody;  //arrow をアタッチしたオブジェクトに RigidBody 2D を与え
     private GameObject ArrowClone;

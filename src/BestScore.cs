@@ -3,7 +3,6 @@ using UnityEngine;
 public class BestScore : MonoBehaviour
 {
     private TextMesh Box;
-    private Vector3 TempVector3;
 
     // Start is called before the first frame update
     void Start()

@@ -13,7 +13,6 @@ public class Circle : MonoBehaviour {
 
     private GameObject TempObject;
     private Rigidbody2D Rigidbody;
-    private Renderer RD;
 
     private void Start()
     {

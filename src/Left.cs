@@ -4,7 +4,6 @@ public class Left : MonoBehaviour {
 
 
  
-    int k;
     public GameObject CircleStore;
 
     void OnMouseDrag()

@@ -4,7 +4,6 @@ public class Right : MonoBehaviour {
 
 
  
-    int k;
     public GameObject CircleStore;
 
     void OnMouseDrag()
