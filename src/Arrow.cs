@@ -22,15 +22,15 @@ public class Arrow : MonoBehaviour
     private float Fast;  // speed
 
     /// <summary>
-    /// check1 is 0 when idle, 1 just after spawn and 2 while dragging. check2 stays 1 from spawn
+    /// aimState is 0 when idle, 1 just after spawn and 2 while dragging. reloading stays 1 from spawn
     /// until 1 s after release and blocks a new arrow.
     /// </summary>
-    private int check1;
-    private int check2;
+    private int aimState;
+    private int reloading;
 
     void FixedUpdate()
     {
-        if (Input.GetMouseButton(0) && check1 == 0 && check2 == 0)
+        if (Input.GetMouseButton(0) && aimState == 0 && reloading == 0)
         {
             StartPos = Input.mousePosition;
             StartVector3 = Camera.main.ScreenToWorldPoint(StartPos);
@@ -47,12 +47,12 @@ public class Arrow : MonoBehaviour
             Rigidbody = ArrowClone.GetComponent<Rigidbody2D>();   //矢の組み込み
             Fast = Speed;  //矢を飛ばす速度
             StartCoroutine(ArrowDelet(ArrowClone, 10));
-            check1 = 1;
-            check2 = 1;
+            aimState = 1;
+            reloading = 1;
         }
 
 
-        if (Input.GetMouseButton(0) && check1 >= 1)
+        if (Input.GetMouseButton(0) && aimState >= 1)
         {
             MousePos = Input.mousePosition;
             TempVector3 = Camera.main.ScreenToWorldPoint(MousePos);
@@ -77,10 +77,10 @@ public class Arrow : MonoBehaviour
             // The speed has no cap: 50 held steps add 10, so a Speed of 10 becomes 20.
             Fast += 0.2f;   //矢を放つ速度を変動させている
             StartCoroutine(ArrowDelet(ArrowClone, 10));
-            check1 = 2;     // タッチして移動させてることを表示
+            aimState = 2;     // タッチして移動させてることを表示
         }
 
-        if (!Input.GetMouseButton(0) && check1 == 2)
+        if (!Input.GetMouseButton(0) && aimState == 2)
         {
             EndPos = Input.mousePosition;
             EndVector3 = Camera.main.ScreenToWorldPoint(EndPos);
@@ -96,8 +96,8 @@ public class Arrow : MonoBehaviour
             // dragging ends first.
             StartCoroutine(ArrowDelet(ArrowClone, 3));
 
-            check1 = 0;
-            StartCoroutine("Checking");
+            aimState = 0;
+            StartCoroutine("Reload");
         }
     }
 
@@ -107,10 +107,10 @@ public class Arrow : MonoBehaviour
         Arrow.SetActive(false);
     }
 
-    private IEnumerator Checking()
+    private IEnumerator Reload()
     {
         yield return new WaitForSeconds(1f);
-        check2 = 0;
+        reloading = 0;
     }
 
 }

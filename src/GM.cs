@@ -5,7 +5,7 @@ using UnityEngine;
 /// </summary>
 public class GM : MonoBehaviour {
 
-    int k;
+    int paused;
     public static int ColorValue=0;
     public static int Score=0;
     /// <summary>
@@ -102,14 +102,14 @@ public class GM : MonoBehaviour {
     }
 	// Update is called once per frame
 	void Update () {
-        // While paused (k == 1) any release resumes play and hides the pause button.
-        if(k==1)
+        // While paused any release resumes play and hides the pause button.
+        if(paused==1)
         {
             if(Input.GetMouseButtonUp(0))
             {
                 Time.timeScale = 1;
                 GameObject.Find("Canvas").transform.Find("Button").gameObject.SetActive(false);
-                k = 0;
+                paused = 0;
 
 
             }
@@ -122,7 +122,7 @@ public class GM : MonoBehaviour {
                 if (Input.GetKeyDown(KeyCode.Escape))
                 {
 
-                    if(k==1)
+                    if(paused==1)
                     {
                         Application.Quit();
                     }
@@ -137,7 +137,7 @@ public class GM : MonoBehaviour {
             {
 
                 GameObject.Find("Canvas").transform.Find("Button").gameObject.SetActive(true);
-                k = 1;
+                paused = 1;
                 // The back key pauses by freezing time, which also stops the spawn wait.
                 Time.timeScale = 0;
 
