@@ -46,7 +46,7 @@ public class Arrow : MonoBehaviour
 
             Rigidbody = ArrowClone.GetComponent<Rigidbody2D>();   //矢の組み込み
             Fast = Speed;  //矢を飛ばす速度
-            StartCoroutine(ArrowDelet(ArrowClone, 10));
+            StartCoroutine(ArrowDelete(ArrowClone, 10));
             aimState = 1;
             reloading = 1;
         }
@@ -76,7 +76,7 @@ public class Arrow : MonoBehaviour
 
             // The speed has no cap: 50 held steps add 10, so a Speed of 10 becomes 20.
             Fast += 0.2f;   //矢を放つ速度を変動させている
-            StartCoroutine(ArrowDelet(ArrowClone, 10));
+            StartCoroutine(ArrowDelete(ArrowClone, 10));
             aimState = 2;     // タッチして移動させてることを表示
         }
 
@@ -94,14 +94,14 @@ public class Arrow : MonoBehaviour
             Rigidbody.velocity = VelocityVector * Fast;   //リジット・ボディの速度 ベクトル正規化　と speedの量を掛け算
             // Deactivates 3 s after release, or sooner if a 10 s timer started while spawning or
             // dragging ends first.
-            StartCoroutine(ArrowDelet(ArrowClone, 3));
+            StartCoroutine(ArrowDelete(ArrowClone, 3));
 
             aimState = 0;
             StartCoroutine("Reload");
         }
     }
 
-    private IEnumerator ArrowDelet(GameObject Arrow, float T)
+    private IEnumerator ArrowDelete(GameObject Arrow, float T)
     {
         yield return new WaitForSeconds(T);
         Arrow.SetActive(false);

@@ -7,24 +7,24 @@ using UnityEngine;
 /// </summary>
 public class Colli : MonoBehaviour
 {
-    Renderer RD;
-    Renderer AD;
+    Renderer otherRenderer;
+    Renderer ownRenderer;
     void OnCollisionEnter2D(Collision2D collision)
     {
         if (collision.gameObject.tag == "Arrow")
         {
             // The arrow hides at once; this circle hides 3 seconds later.
-            StartCoroutine(Dlete(collision.gameObject, gameObject));
-            RD = collision.gameObject.transform.Find("Arrow").gameObject.GetComponent<Renderer>();
+            StartCoroutine(Delete(collision.gameObject, gameObject));
+            otherRenderer = collision.gameObject.transform.Find("Arrow").gameObject.GetComponent<Renderer>();
 
-            RD.material.color = Color.red;
+            otherRenderer.material.color = Color.red;
 
-            AD = gameObject.GetComponent<Renderer>();
+            ownRenderer = gameObject.GetComponent<Renderer>();
 
             // GM.Length must be at least 1 here, or the pick is index 0 of a cleared array.
             int ran = Random.Range(0, GM.Length);
 
-            AD.material.color = GM.Colors[ran];
+            ownRenderer.material.color = GM.Colors[ran];
 
             // Retagging to "Player" stops the circle from scoring again and makes the bottom hide
             // it instead of ending the game.
@@ -53,13 +53,13 @@ public class Colli : MonoBehaviour
             StartCoroutine(Delete2(collision.gameObject, gameObject));
 
 
-            RD = collision.gameObject.GetComponent<Renderer>();
+            otherRenderer = collision.gameObject.GetComponent<Renderer>();
             int ran = Random.Range(0, GM.Length);
-            RD.material.color =GM.Colors[ran];
+            otherRenderer.material.color =GM.Colors[ran];
 
-            AD = gameObject.GetComponent<Renderer>();
+            ownRenderer = gameObject.GetComponent<Renderer>();
             ran = Random.Range(0, GM.Length);
-            AD.material.color = GM.Colors[ran];
+            ownRenderer.material.color = GM.Colors[ran];
 
             gameObject.tag = "Player";
             // Both circles are retagged, so the other one's own handler sees "Player" and does not
@@ -84,7 +84,7 @@ public class Colli : MonoBehaviour
 
 
 
-    IEnumerator Dlete(GameObject A, GameObject B)
+    IEnumerator Delete(GameObject A, GameObject B)
     {
 
         A.SetActive(false);

@@ -38,36 +38,36 @@ public class soundManager : MonoBehaviour
     {
         // Score mod 8 cycles the clips: score 1 plays sound1, score 8 plays sound8, score 9 plays
         // sound1 again.
-        int ran = GM.Score % 8;
-        if (ran == 1)
+        int index = GM.Score % 8;
+        if (index == 1)
         {
             myAudio.PlayOneShot(sound1);
         }
-        else if (ran == 2)
+        else if (index == 2)
         {
             myAudio.PlayOneShot(sound2);
         }
-        else if (ran == 3)
+        else if (index == 3)
         {
             myAudio.PlayOneShot(sound3);
         }
-        else if (ran == 4)
+        else if (index == 4)
         {
             myAudio.PlayOneShot(sound4);
         }
-        else if (ran == 5)
+        else if (index == 5)
         {
             myAudio.PlayOneShot(sound5);
         }
-        else if (ran == 6)
+        else if (index == 6)
         {
             myAudio.PlayOneShot(sound6);
         }
-        else if (ran == 7)
+        else if (index == 7)
         {
             myAudio.PlayOneShot(sound7);
         }
-        else if (ran == 0)
+        else if (index == 0)
         {
             myAudio.PlayOneShot(sound8);
         }
