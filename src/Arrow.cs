@@ -35,7 +35,7 @@ public class Arrow : MonoBehaviour
             StartPos = Input.mousePosition;
             StartVector3 = Camera.main.ScreenToWorldPoint(StartPos);
             // The arrow spawns at the object named Bow, which must exist in the scene.
-            StartVector3 = GameObject.Find("Bow").gameObject.transform.position;
+            StartVector3 = GameObject.Find("Bow").transform.position;
             StartVector3.z = 0;
 
             //タッチしたら矢を発射

@@ -18,7 +18,7 @@ public class Bow : MonoBehaviour
             StartVector3.z = 0;
 
             // The bow moves only on the press step; the rotation below runs every step.
-            transform.position = new Vector3(StartVector3.x, StartVector3.y, StartVector3.z);
+            transform.position = StartVector3;
         }
         Held = Input.GetMouseButton(0);
 

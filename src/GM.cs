@@ -19,7 +19,7 @@ public class GM : MonoBehaviour {
     {
        
         
-        System.Array.Clear(Colors, 0, 15);
+        System.Array.Clear(Colors, 0, Colors.Length);
         // Owned colours are packed from slot 0, so Length marks how many are valid.
         int i= 0;
         if (PlayerPrefs.GetInt("Color1") == 1)
